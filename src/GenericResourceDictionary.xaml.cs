@@ -4,8 +4,6 @@ namespace LorsaRa.DesignCenter {
     using LorsaRa.Common.WPF;
     using LorsaRa.UI.WPF;
     using LorsaRa.UI.WPF.Documents;
-    using LorsaRa.UI.WPF.Reports.ObjectExplorer;
-    using LorsaRa.UI.WPF.Views;
     using System.Windows;
     using DesignCenter.Properties;
     using LorsaRa.DesignCenter.Project;

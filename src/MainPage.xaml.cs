@@ -58,6 +58,7 @@ namespace LorsaRa.DesignCenter {
 
                     // Setup
 
+                    CommandBindings.AddRange( _projectsEditor.UIDocuments.CommandBindings );
                     CollectionChangedEventManager.AddListener( _projectsEditor.UIDocuments.Documents, this );
                 }
                 return _projectsEditor;
@@ -72,6 +73,7 @@ namespace LorsaRa.DesignCenter {
 
 
                     _welcomePage = new WelcomePage {
+                        RecentProjects = ProjectsEditor.UIDocuments.RecentFiles
                     };
                 }
                 return _welcomePage;

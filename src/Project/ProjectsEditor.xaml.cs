@@ -15,7 +15,6 @@ namespace LorsaRa.DesignCenter.Project {
     using LorsaRa.UI.WPF.Properties;
     using LorsaRa.Common.XML;
     using System.Xml.Serialization;
-    using LorsaRa.Common.IO;
     using LorsaRa.Common.Documents;
     using LorsaRa.DesignCenter.Properties;
 

@@ -1,0 +1,16 @@
+namespace LorsaRa.DesignCenter {
+    using System;
+
+    /// <summary>
+    /// The concrete application and its start: one running copy, to which a later launch hands its
+    /// files.
+    /// </summary>
+    public class DesignCenterApp : App {
+
+        [STAThread]
+        public static void Main( String[] args ) {
+            new SingleInstanceApplicationHelper { CreateApplication = () => new DesignCenterApp() }.Run( args );
+        }
+
+    }
+}
