@@ -7,10 +7,14 @@ namespace LorsaRa.DesignCenter {
     /// </summary>
     public class DesignCenterApp : App {
 
+        #region Methods
+
         [STAThread]
         public static void Main( String[] args ) {
             new SingleInstanceApplicationHelper { CreateApplication = () => new DesignCenterApp() }.Run( args );
         }
+
+        #endregion
 
     }
 }
