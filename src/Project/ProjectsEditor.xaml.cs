@@ -169,12 +169,12 @@ namespace LorsaRa.DesignCenter.Project {
         /// when the data is not a project.
         /// </summary>
         public static String GetFileName( IDocument document ) {
-            var profile = document.Data as IProject;
-            if (profile == null) {
+            var project = document.Data as IProject;
+            if (project == null) {
                 return String.Empty;
             }
 
-            var result = profile.Name.CurrentOrDefault();
+            var result = project.Name.CurrentOrDefault();
             if (!String.IsNullOrEmpty( result )) {
                 return result;
             }
