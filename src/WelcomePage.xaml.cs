@@ -2,11 +2,11 @@ namespace LorsaRa.DesignCenter {
     using LorsaRa.Common;
     using LorsaRa.UI.WPF;
     using LorsaRa.UI.WPF.Documents;
-    using global::System.Collections.Generic;
-    using global::System.ComponentModel;
-    using global::System.Windows;
-    using global::System.Windows.Controls;
-    using global::System.Windows.Input;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
 
     /// <summary>
     /// Styled from the theme via its default style key; the commands map to the shared document
