@@ -40,7 +40,7 @@ namespace LorsaRa.DesignCenter {
         private void OnNavigating( object sender, NavigatingCancelEventArgs e ) {
             #region Start Page should allow only user initiated navigation using Welcome Page navigational commands
 
-            if (e.NavigationMode != System.Windows.Navigation.NavigationMode.New &&
+            if (e.NavigationMode != NavigationMode.New &&
                 e.NavigationMode != NavigationMode.Back) {
 
                 e.Cancel = true;
