@@ -72,7 +72,7 @@ namespace LorsaRa.DesignCenter.Project {
 
         #endregion
 
-        #region INamedDescription Members
+        #region INameDescription Members
 
         /// <summary>
         /// Null when no multi-culture name is set; otherwise the text for the current culture.
@@ -95,7 +95,7 @@ namespace LorsaRa.DesignCenter.Project {
 
         #endregion
 
-        #region IHaveAvailableProperties Members
+        #region IHaveDynamicProperties Members
 
         /// <summary>
         /// The base properties are listed first, followed by the five project properties in fixed
